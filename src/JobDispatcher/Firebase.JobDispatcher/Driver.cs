@@ -5,6 +5,33 @@ using Android.Runtime;
 namespace Firebase.JobDispatcher
 {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='Driver']"
+	[Register ("com/firebase/jobdispatcher/Driver", "", "Firebase.JobDispatcher.IDriverInvoker")]
+	public partial interface IDriver : IJavaObject {
+
+		bool IsAvailable {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='Driver']/method[@name='isAvailable' and count(parameter)=0]"
+			[Register ("isAvailable", "()Z", "GetIsAvailableHandler:Firebase.JobDispatcher.IDriverInvoker, Xamarin.Firebase.JobDispatcher")] get;
+		}
+
+		global::Firebase.JobDispatcher.IJobValidator Validator {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='Driver']/method[@name='getValidator' and count(parameter)=0]"
+			[Register ("getValidator", "()Lcom/firebase/jobdispatcher/JobValidator;", "GetGetValidatorHandler:Firebase.JobDispatcher.IDriverInvoker, Xamarin.Firebase.JobDispatcher")] get;
+		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='Driver']/method[@name='cancel' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		[Register ("cancel", "(Ljava/lang/String;)I", "GetCancel_Ljava_lang_String_Handler:Firebase.JobDispatcher.IDriverInvoker, Xamarin.Firebase.JobDispatcher")]
+		int Cancel (string tag);
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='Driver']/method[@name='cancelAll' and count(parameter)=0]"
+		[Register ("cancelAll", "()I", "GetCancelAllHandler:Firebase.JobDispatcher.IDriverInvoker, Xamarin.Firebase.JobDispatcher")]
+		int CancelAll ();
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='Driver']/method[@name='schedule' and count(parameter)=1 and parameter[1][@type='com.firebase.jobdispatcher.Job']]"
+		[Register ("schedule", "(Lcom/firebase/jobdispatcher/Job;)I", "GetSchedule_Lcom_firebase_jobdispatcher_Job_Handler:Firebase.JobDispatcher.IDriverInvoker, Xamarin.Firebase.JobDispatcher")]
+		int Schedule (global::Firebase.JobDispatcher.Job job);
+	}
+
+	// Metadata.xml XPath interface reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='Driver']"
 	[Register ("com/firebase/jobdispatcher/Driver", DoNotGenerateAcw=true)]
 	internal class IDriverInvoker : Java.Lang.Object, IDriver {
 		internal static readonly Java.Interop.JniPeerMembers _members = new Java.Interop.JniPeerMembers ("com/firebase/jobdispatcher/Driver", typeof (IDriverInvoker));

@@ -4,6 +4,15 @@ using Android.Runtime;
 namespace Firebase.JobDispatcher
 {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobCallback']"
+	[Register ("com/firebase/jobdispatcher/JobCallback", "", "Firebase.JobDispatcher.IJobCallbackInvoker")]
+	public partial interface IJobCallback : IJavaObject {
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobCallback']/method[@name='jobFinished' and count(parameter)=1 and parameter[1][@type='int']]"
+		[Register ("jobFinished", "(I)V", "GetJobFinished_IHandler:Firebase.JobDispatcher.IJobCallbackInvoker, Xamarin.Firebase.JobDispatcher")]
+		void JobFinished (int p0);
+	}
+
+	// Metadata.xml XPath interface reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobCallback']"
 	[Register ("com/firebase/jobdispatcher/JobCallback", DoNotGenerateAcw=true)]
 	internal class IJobCallbackInvoker : Java.Lang.Object, IJobCallback {
 		internal static readonly Java.Interop.JniPeerMembers _members = new Java.Interop.JniPeerMembers ("com/firebase/jobdispatcher/JobCallback", typeof (IJobCallbackInvoker));

@@ -5,6 +5,59 @@ using Android.Runtime;
 namespace Firebase.JobDispatcher
 {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobParameters']"
+	[Register ("com/firebase/jobdispatcher/JobParameters", "", "Firebase.JobDispatcher.IJobParametersInvoker")]
+	public partial interface IJobParameters : IJavaObject {
+
+		global::Android.OS.Bundle Extras {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobParameters']/method[@name='getExtras' and count(parameter)=0]"
+			[Register ("getExtras", "()Landroid/os/Bundle;", "GetGetExtrasHandler:Firebase.JobDispatcher.IJobParametersInvoker, Xamarin.Firebase.JobDispatcher")] get;
+		}
+
+		bool IsRecurring {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobParameters']/method[@name='isRecurring' and count(parameter)=0]"
+			[Register ("isRecurring", "()Z", "GetIsRecurringHandler:Firebase.JobDispatcher.IJobParametersInvoker, Xamarin.Firebase.JobDispatcher")] get;
+		}
+
+		int Lifetime {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobParameters']/method[@name='getLifetime' and count(parameter)=0]"
+			[Register ("getLifetime", "()I", "GetGetLifetimeHandler:Firebase.JobDispatcher.IJobParametersInvoker, Xamarin.Firebase.JobDispatcher")] get;
+		}
+
+		global::Firebase.JobDispatcher.RetryStrategy RetryStrategy {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobParameters']/method[@name='getRetryStrategy' and count(parameter)=0]"
+			[Register ("getRetryStrategy", "()Lcom/firebase/jobdispatcher/RetryStrategy;", "GetGetRetryStrategyHandler:Firebase.JobDispatcher.IJobParametersInvoker, Xamarin.Firebase.JobDispatcher")] get;
+		}
+
+		string Service {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobParameters']/method[@name='getService' and count(parameter)=0]"
+			[Register ("getService", "()Ljava/lang/String;", "GetGetServiceHandler:Firebase.JobDispatcher.IJobParametersInvoker, Xamarin.Firebase.JobDispatcher")] get;
+		}
+
+		string Tag {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobParameters']/method[@name='getTag' and count(parameter)=0]"
+			[Register ("getTag", "()Ljava/lang/String;", "GetGetTagHandler:Firebase.JobDispatcher.IJobParametersInvoker, Xamarin.Firebase.JobDispatcher")] get;
+		}
+
+		global::Firebase.JobDispatcher.JobTrigger Trigger {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobParameters']/method[@name='getTrigger' and count(parameter)=0]"
+			[Register ("getTrigger", "()Lcom/firebase/jobdispatcher/JobTrigger;", "GetGetTriggerHandler:Firebase.JobDispatcher.IJobParametersInvoker, Xamarin.Firebase.JobDispatcher")] get;
+		}
+
+		global::Firebase.JobDispatcher.TriggerReason TriggerReason {
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobParameters']/method[@name='getTriggerReason' and count(parameter)=0]"
+			[Register ("getTriggerReason", "()Lcom/firebase/jobdispatcher/TriggerReason;", "GetGetTriggerReasonHandler:Firebase.JobDispatcher.IJobParametersInvoker, Xamarin.Firebase.JobDispatcher")] get;
+		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobParameters']/method[@name='getConstraints' and count(parameter)=0]"
+		[Register ("getConstraints", "()[I", "GetGetConstraintsHandler:Firebase.JobDispatcher.IJobParametersInvoker, Xamarin.Firebase.JobDispatcher")]
+		int[] GetConstraints ();
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobParameters']/method[@name='shouldReplaceCurrent' and count(parameter)=0]"
+		[Register ("shouldReplaceCurrent", "()Z", "GetShouldReplaceCurrentHandler:Firebase.JobDispatcher.IJobParametersInvoker, Xamarin.Firebase.JobDispatcher")]
+		bool ShouldReplaceCurrent ();
+	}
+
+	// Metadata.xml XPath interface reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobParameters']"
 	[Register ("com/firebase/jobdispatcher/JobParameters", DoNotGenerateAcw=true)]
 	internal class IJobParametersInvoker : Java.Lang.Object, IJobParameters {
 		internal static readonly Java.Interop.JniPeerMembers _members = new Java.Interop.JniPeerMembers ("com/firebase/jobdispatcher/JobParameters", typeof (IJobParametersInvoker));
