@@ -63,7 +63,7 @@ namespace Android.Runtime
 
 	public static unsafe class JNIEnv {
 		public static bool IsInstanceOf (IntPtr obj, IntPtr clazz) => JavaVm.IsInstanceOf (JavaVm.Resolve (obj), (Type) JavaVm.Resolve (clazz));
-		public static string GetClassNameFromInstance (IntPtr obj) => JavaVm.JavaName (JavaVm.Resolve (obj).GetType ()).Replace ('/', '.');
+		public static string GetClassNameFromInstance (IntPtr obj) => JavaVm.Resolve (obj).GetType ().FullName.Replace ('+', '$');
 		public static IntPtr GetObjectClass (IntPtr obj) => JavaVm.NewLocalRef (JavaVm.Resolve (obj).GetType ());
 		public static IntPtr NewGlobalRef (IntPtr obj) => JavaVm.NewLocalRef (JavaVm.Resolve (obj));
 		public static void DeleteGlobalRef (IntPtr obj) => JavaVm.DeleteRef (obj);

@@ -13,7 +13,8 @@ namespace Xamarin.Firebase.JobDispatcher.Tests
 {
 	// The binding calling Java objects.
 	public class CSharpCallsJavaTests {
-		static T Wrap<T> (object javaObject) where T : class, IJavaObject =>
+		// Hands a Java object to C#, as a Java call's result is.
+		internal static T Wrap<T> (object javaObject) where T : class, IJavaObject =>
 			Java.Lang.Object.GetObject<T> (JavaVm.NewLocalRef (javaObject), JniHandleOwnership.TransferLocalRef);
 
 		[Fact]

@@ -76,9 +76,6 @@ namespace Xamarin.Firebase.JobDispatcher.Tests
 			}
 		}
 
-		static T Wrap<T> (object javaObject) where T : class, IJavaObject =>
-			Java.Lang.Object.GetObject<T> (JavaVm.NewLocalRef (javaObject), JniHandleOwnership.TransferLocalRef);
-
 		static JavaSide.Job JavaJob (string tag, int windowStart, int windowEnd) =>
 			new JavaSide.Job { tag = tag, trigger = new JavaSide.JobTrigger.ExecutionWindowTrigger (windowStart, windowEnd) };
 
@@ -138,8 +135,8 @@ namespace Xamarin.Firebase.JobDispatcher.Tests
 		[Fact]
 		public void AJavaJobServiceWithoutPeerComesBackAsItsInvoker ()
 		{
-			var service = Wrap<JobService> (new JavaOnlyService ());
-			var job = Wrap<IJobParameters> (new JavaSide.Job { tag = "sync", recurring = false });
+			var service = CSharpCallsJavaTests.Wrap<JobService> (new JavaOnlyService ());
+			var job = CSharpCallsJavaTests.Wrap<IJobParameters> (new JavaSide.Job { tag = "sync", recurring = false });
 
 			Assert.Equal ("JobServiceInvoker", service.GetType ().Name);
 			Assert.True (service.OnStartJob (job));
@@ -153,8 +150,8 @@ namespace Xamarin.Firebase.JobDispatcher.Tests
 			var retryStrategy = new JavaSide.RetryStrategy ();
 			var triggerReason = new JavaSide.TriggerReason ();
 			var parameters = new Parameters {
-				Tag = "sync", Trigger = new JobTrigger.ExecutionWindowTrigger (5, 10), Extras = Wrap<Android.OS.Bundle> (extras),
-				RetryStrategy = Wrap<RetryStrategy> (retryStrategy), TriggerReason = Wrap<TriggerReason> (triggerReason),
+				Tag = "sync", Trigger = new JobTrigger.ExecutionWindowTrigger (5, 10), Extras = CSharpCallsJavaTests.Wrap<Android.OS.Bundle> (extras),
+				RetryStrategy = CSharpCallsJavaTests.Wrap<RetryStrategy> (retryStrategy), TriggerReason = CSharpCallsJavaTests.Wrap<TriggerReason> (triggerReason),
 			};
 			var java = JavaVm.Resolve (parameters.Handle);
 
