@@ -56,9 +56,12 @@ namespace Android.Runtime
 
 		internal static IntPtr MethodId (string name, string signature)
 		{
-			if (!methods.Contains ((name, signature)))
+			int index = methods.IndexOf ((name, signature));
+			if (index < 0) {
 				methods.Add ((name, signature));
-			return methods.IndexOf ((name, signature)) + 1;
+				index = methods.Count - 1;
+			}
+			return index + 1;
 		}
 
 		internal static (string Name, string Signature) Method (IntPtr methodId) => methods [(int) methodId - 1];
@@ -106,7 +109,17 @@ namespace Android.Runtime
 		// What the runtime registers for a managed type of the app's own (not a binding type): for each
 		// bound member that it overrides or implements, the connector that the member's [Register] names,
 		// on the member's type or on the type named after ':'.
+		// Each is looked up once, as the runtime registers it once.
+		static readonly Dictionary<(Type, string, string), Delegate> connectors = new ();
+
 		static Delegate Connector (Type managedType, string name, string signature)
+		{
+			if (!connectors.TryGetValue ((managedType, name, signature), out var connector))
+				connectors.Add ((managedType, name, signature), connector = FindConnector (managedType, name, signature));
+			return connector;
+		}
+
+		static Delegate FindConnector (Type managedType, string name, string signature)
 		{
 			if (Registered (managedType)?.DoNotGenerateAcw == true)
 				return null;
