@@ -226,7 +226,7 @@ namespace Firebase.JobDispatcher
 	[global::Android.Runtime.Register ("com/firebase/jobdispatcher/JobService", DoNotGenerateAcw=true)]
 	internal class JobServiceInvoker : JobService {
 
-		internal static readonly JniPeerMembers _members = new JniPeerMembers ("com/firebase/jobdispatcher/JobService", typeof (JobServiceInvoker));
+		internal static new readonly JniPeerMembers _members = new JniPeerMembers ("com/firebase/jobdispatcher/JobService", typeof (JobServiceInvoker));
 
 		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
 			get { return _members; }

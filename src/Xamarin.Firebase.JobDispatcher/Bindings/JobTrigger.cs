@@ -49,7 +49,7 @@ namespace Firebase.JobDispatcher
 				}
 			}
 
-			internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/firebase/jobdispatcher/JobTrigger$ContentUriTrigger", typeof (global::Firebase.JobDispatcher.JobTrigger.ContentUriTrigger));
+			internal static new readonly JniPeerMembers _members = new XAPeerMembers ("com/firebase/jobdispatcher/JobTrigger$ContentUriTrigger", typeof (global::Firebase.JobDispatcher.JobTrigger.ContentUriTrigger));
 
 			internal static new IntPtr class_ref {
 				get {
@@ -119,7 +119,7 @@ namespace Firebase.JobDispatcher
 				}
 			}
 
-			internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/firebase/jobdispatcher/JobTrigger$ExecutionWindowTrigger", typeof (global::Firebase.JobDispatcher.JobTrigger.ExecutionWindowTrigger));
+			internal static new readonly JniPeerMembers _members = new XAPeerMembers ("com/firebase/jobdispatcher/JobTrigger$ExecutionWindowTrigger", typeof (global::Firebase.JobDispatcher.JobTrigger.ExecutionWindowTrigger));
 
 			internal static new IntPtr class_ref {
 				get {
@@ -149,7 +149,7 @@ namespace Firebase.JobDispatcher
 		[global::Android.Runtime.Register ("com/firebase/jobdispatcher/JobTrigger$ImmediateTrigger", DoNotGenerateAcw=true)]
 		public sealed class ImmediateTrigger : global::Firebase.JobDispatcher.JobTrigger {
 
-			internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/firebase/jobdispatcher/JobTrigger$ImmediateTrigger", typeof (global::Firebase.JobDispatcher.JobTrigger.ImmediateTrigger));
+			internal static new readonly JniPeerMembers _members = new XAPeerMembers ("com/firebase/jobdispatcher/JobTrigger$ImmediateTrigger", typeof (global::Firebase.JobDispatcher.JobTrigger.ImmediateTrigger));
 
 			internal static new IntPtr class_ref {
 				get {
