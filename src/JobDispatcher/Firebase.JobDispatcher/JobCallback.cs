@@ -9,7 +9,7 @@ namespace Firebase.JobDispatcher
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobCallback']/method[@name='jobFinished' and count(parameter)=1 and parameter[1][@type='int']]"
 		[Register ("jobFinished", "(I)V", "GetJobFinished_IHandler:Firebase.JobDispatcher.IJobCallbackInvoker, Xamarin.Firebase.JobDispatcher")]
-		void JobFinished (int p0);
+		void JobFinished (int result);
 	}
 
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.firebase.jobdispatcher']/interface[@name='JobCallback']"
@@ -72,20 +72,20 @@ namespace Firebase.JobDispatcher
 			return cb_jobFinished_I;
 		}
 
-		static void n_JobFinished_I (IntPtr jnienv, IntPtr native__this, int p0)
+		static void n_JobFinished_I (IntPtr jnienv, IntPtr native__this, int result)
 		{
 			IJobCallback __this = Java.Lang.Object.GetObject<IJobCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			__this.JobFinished (p0);
+			__this.JobFinished (result);
 		}
 #pragma warning restore 0169
 
 		IntPtr id_jobFinished_I;
-		public unsafe void JobFinished (int p0)
+		public unsafe void JobFinished (int result)
 		{
 			if (id_jobFinished_I == IntPtr.Zero)
 				id_jobFinished_I = JNIEnv.GetMethodID (class_ref, "jobFinished", "(I)V");
 			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (p0);
+			__args [0] = new JValue (result);
 			JNIEnv.CallVoidMethod (Handle, id_jobFinished_I, __args);
 		}
 

@@ -57,19 +57,19 @@ namespace Firebase.JobDispatcher
 		}
 
 		[global::Android.Runtime.Register ("dump", "(Ljava/io/FileDescriptor;Ljava/io/PrintWriter;[Ljava/lang/String;)V", "")]
-		protected sealed override unsafe void Dump (global::Java.IO.FileDescriptor p0, global::Java.IO.PrintWriter p1, string[] p2)
+		protected sealed override unsafe void Dump (global::Java.IO.FileDescriptor fd, global::Java.IO.PrintWriter writer, string[] args)
 		{
-			IntPtr native_p2 = JNIEnv.NewArray (p2);
+			IntPtr native_args = JNIEnv.NewArray (args);
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
-				__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
-				__args [1] = new JniArgumentValue (p1 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
-				__args [2] = new JniArgumentValue (native_p2);
+				__args [0] = new JniArgumentValue (fd == null ? IntPtr.Zero : ((global::Java.Lang.Object) fd).Handle);
+				__args [1] = new JniArgumentValue (writer == null ? IntPtr.Zero : ((global::Java.Lang.Object) writer).Handle);
+				__args [2] = new JniArgumentValue (native_args);
 				_members.InstanceMethods.InvokeNonvirtualVoidMethod ("dump.(Ljava/io/FileDescriptor;Ljava/io/PrintWriter;[Ljava/lang/String;)V", this, __args);
 			} finally {
-				if (p2 != null) {
-					JNIEnv.CopyArray (native_p2, p2);
-					JNIEnv.DeleteLocalRef (native_p2);
+				if (args != null) {
+					JNIEnv.CopyArray (native_args, args);
+					JNIEnv.DeleteLocalRef (native_args);
 				}
 			}
 		}
@@ -95,20 +95,20 @@ namespace Firebase.JobDispatcher
 		}
 
 		[global::Android.Runtime.Register ("onConfigurationChanged", "(Landroid/content/res/Configuration;)V", "")]
-		public sealed override unsafe void OnConfigurationChanged (global::Android.Content.Res.Configuration p0)
+		public sealed override unsafe void OnConfigurationChanged (global::Android.Content.Res.Configuration newConfig)
 		{
 			const string __id = "onConfigurationChanged.(Landroid/content/res/Configuration;)V";
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-			__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+			__args [0] = new JniArgumentValue (newConfig == null ? IntPtr.Zero : ((global::Java.Lang.Object) newConfig).Handle);
 			_members.InstanceMethods.InvokeNonvirtualVoidMethod (__id, this, __args);
 		}
 
 		[global::Android.Runtime.Register ("onRebind", "(Landroid/content/Intent;)V", "")]
-		public sealed override unsafe void OnRebind (global::Android.Content.Intent p0)
+		public sealed override unsafe void OnRebind (global::Android.Content.Intent intent)
 		{
 			const string __id = "onRebind.(Landroid/content/Intent;)V";
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-			__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+			__args [0] = new JniArgumentValue (intent == null ? IntPtr.Zero : ((global::Java.Lang.Object) intent).Handle);
 			_members.InstanceMethods.InvokeNonvirtualVoidMethod (__id, this, __args);
 		}
 
@@ -123,13 +123,13 @@ namespace Firebase.JobDispatcher
 		}
 
 		[global::Android.Runtime.Register ("onStartCommand", "(Landroid/content/Intent;II)I", "")]
-		public sealed override unsafe global::Android.App.StartCommandResult OnStartCommand (global::Android.Content.Intent intent, [global::Android.Runtime.GeneratedEnum] global::Android.App.StartCommandFlags p1, int p2)
+		public sealed override unsafe global::Android.App.StartCommandResult OnStartCommand (global::Android.Content.Intent intent, [global::Android.Runtime.GeneratedEnum] global::Android.App.StartCommandFlags flags, int startId)
 		{
 			const string __id = "onStartCommand.(Landroid/content/Intent;II)I";
 			JniArgumentValue* __args = stackalloc JniArgumentValue [3];
 			__args [0] = new JniArgumentValue (intent == null ? IntPtr.Zero : ((global::Java.Lang.Object) intent).Handle);
-			__args [1] = new JniArgumentValue ((int) p1);
-			__args [2] = new JniArgumentValue (p2);
+			__args [1] = new JniArgumentValue ((int) flags);
+			__args [2] = new JniArgumentValue (startId);
 			var __rm = _members.InstanceMethods.InvokeNonvirtualInt32Method (__id, this, __args);
 			return (global::Android.App.StartCommandResult) __rm;
 		}
@@ -175,20 +175,20 @@ namespace Firebase.JobDispatcher
 		public abstract bool OnStopJob (global::Firebase.JobDispatcher.IJobParameters jobParameters);
 
 		[global::Android.Runtime.Register ("onTaskRemoved", "(Landroid/content/Intent;)V", "")]
-		public sealed override unsafe void OnTaskRemoved (global::Android.Content.Intent p0)
+		public sealed override unsafe void OnTaskRemoved (global::Android.Content.Intent rootIntent)
 		{
 			const string __id = "onTaskRemoved.(Landroid/content/Intent;)V";
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-			__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+			__args [0] = new JniArgumentValue (rootIntent == null ? IntPtr.Zero : ((global::Java.Lang.Object) rootIntent).Handle);
 			_members.InstanceMethods.InvokeNonvirtualVoidMethod (__id, this, __args);
 		}
 
 		[global::Android.Runtime.Register ("onUnbind", "(Landroid/content/Intent;)Z", "")]
-		public sealed override unsafe bool OnUnbind (global::Android.Content.Intent p0)
+		public sealed override unsafe bool OnUnbind (global::Android.Content.Intent intent)
 		{
 			const string __id = "onUnbind.(Landroid/content/Intent;)Z";
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-			__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+			__args [0] = new JniArgumentValue (intent == null ? IntPtr.Zero : ((global::Java.Lang.Object) intent).Handle);
 			var __rm = _members.InstanceMethods.InvokeNonvirtualBooleanMethod (__id, this, __args);
 			return __rm;
 		}

@@ -80,14 +80,14 @@ namespace Firebase.JobDispatcher
 		public sealed class ExecutionWindowTrigger : global::Firebase.JobDispatcher.JobTrigger {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.firebase.jobdispatcher']/class[@name='JobTrigger$ExecutionWindowTrigger']/constructor[@name='JobTrigger.ExecutionWindowTrigger' and count(parameter)=2 and parameter[1][@type='int'] and parameter[2][@type='int']]"
 			[Register (".ctor", "(II)V", "")]
-			public unsafe ExecutionWindowTrigger (int p0, int p1) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+			public unsafe ExecutionWindowTrigger (int windowStart, int windowEnd) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
 				if (Handle != IntPtr.Zero)
 					return;
 
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
-				__args [0] = new JniArgumentValue (p0);
-				__args [1] = new JniArgumentValue (p1);
+				__args [0] = new JniArgumentValue (windowStart);
+				__args [1] = new JniArgumentValue (windowEnd);
 				var __r = _members.InstanceMethods.StartCreateInstance ("(II)V", GetType (), __args);
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("(II)V", this, __args);
